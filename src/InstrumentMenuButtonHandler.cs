@@ -1,0 +1,64 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class InstrumentMenuButtonHandler : MonoBehaviour {
+
+    AudioSource clickSoundSource;
+
+    InstrumentInitializer initializer;
+    
+    int numberOfParts = 5;
+    /// <summary>
+    /// Static, so the page index persists across loads of this scene.
+    /// </summary>
+    static int currentPart = 0;
+
+    // Use this for initialization
+    public void Start () {
+        clickSoundSource = gameObject.AddComponent<AudioSource>();
+        clickSoundSource.clip = Resources.Load("MenuSounds/Button1") as AudioClip;
+
+        initializer = GameObject.Find("InstrumentController").GetComponent<InstrumentInitializer>();
+
+        GameObject.Find("Left").GetComponent<Button>().interactable = false;
+    }
+
+    public void HandleBackButton()
+    {
+        clickSoundSource.Play();
+        Application.LoadLevel("drums");
+    }
+
+    public void HandleLeftButton()
+    {
+        GameObject.Find("Right").GetComponent<Button>().interactable = true;
+        // The page never drops below 0; Left is disabled on reaching it.
+        if (currentPart > 0)
+        {
+            clickSoundSource.Play();
+            currentPart--;
+            if (currentPart == 0)
+            {
+                GameObject.Find("Left").GetComponent<Button>().interactable = false;
+            }
+            initializer.Initialize(currentPart);
+        }
+    }
+
+    public void HandleRightButton()
+    {
+        GameObject.Find("Left").GetComponent<Button>().interactable = true;
+        // currentPart stays within 0..numberOfParts; the literal 5 below must match numberOfParts.
+        if(currentPart < numberOfParts)
+        {
+            initializer.Initialize(currentPart);
+            currentPart++;
+            if(currentPart == 5)
+            {
+                GameObject.Find("Right").GetComponent<Button>().interactable = false;
+            }
+            clickSoundSource.Play();
+        }
+    }
+
+}
