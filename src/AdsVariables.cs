@@ -16,7 +16,7 @@ public class AdsVariables : MonoBehaviour {
     /// </summary>
     public static string GetBannerId()
     {
-        switch(PianoTouchScript.version)
+        switch(CanvasDrumsScene.version)
         {
             case 0:
                 return BANNER_ID_VER1;
@@ -31,7 +31,7 @@ public class AdsVariables : MonoBehaviour {
 
     public static string GetFullAdId()
     {
-        switch(PianoTouchScript.version)
+        switch(CanvasDrumsScene.version)
         {
             case 0:
                 return FULL_AD_ID_VER1;

@@ -42,7 +42,7 @@ public class BannerAd : MonoBehaviour
 
     private void RequestBanner()
     {
-        // Empty when PianoTouchScript.version is outside 0 to 2.
+        // Empty when CanvasDrumsScene.version is outside 0 to 2.
         string adId = AdsVariables.GetBannerId();
         bannerView = new BannerView(adId, AdSize.SmartBanner, AdPosition.Top);
 

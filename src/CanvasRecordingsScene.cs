@@ -41,8 +41,8 @@ public class CanvasRecordingsScene : MonoBehaviour {
         // Slider values run from 0 to count - 1, one per record file; with no files the maximum
         // becomes -1.
         GameObject.Find("Slider").GetComponent<Slider>().maxValue = numberOfSongs - 1;
-        GameObject.Find("Play").GetComponentInChildren<Image>().sprite = play[PianoTouchScript.version];
-        GameObject.Find("Handle").GetComponentInChildren<Image>().sprite = handle[PianoTouchScript.version];
+        GameObject.Find("Play").GetComponentInChildren<Image>().sprite = play[CanvasDrumsScene.version];
+        GameObject.Find("Handle").GetComponentInChildren<Image>().sprite = handle[CanvasDrumsScene.version];
         first = this.gameObject.AddComponent<AudioSource>();
         secound = this.gameObject.AddComponent<AudioSource>();
     }

@@ -76,9 +76,9 @@ public class CreateScrollButtons : MonoBehaviour {
             int left, right;
             // Each version shows ids divisible by left but not by right. Version 0 shows 2 and 4
             // but skips 6; version 1 shows 3 and 9 but skips 30; any other version shows odd ids.
-            if (PianoTouchScript.version == 0) {
+            if (CanvasDrumsScene.version == 0) {
                 left = 2; right = 3;
-            } else if (PianoTouchScript.version == 1) {
+            } else if (CanvasDrumsScene.version == 1) {
                 left = 3; right = 10;
 
             } else {
@@ -87,7 +87,7 @@ public class CreateScrollButtons : MonoBehaviour {
             if (song.id % left == 0 && song.id % right != 0) {
                 GameObject newButton = Instantiate(songButton);
                 SongButton button = newButton.GetComponent<SongButton>();
-                button.GetComponentInParent<Image>().sprite = textures[PianoTouchScript.version];
+                button.GetComponentInParent<Image>().sprite = textures[CanvasDrumsScene.version];
                 button.nameLabel.text = song.name;
                 button.percentageLabel.text = song.percentage;
                 button.price.text = song.price.ToString();

@@ -64,7 +64,7 @@ public class CreateScrollInstruments : MonoBehaviour {
         for (int i = indexBegin; i < instrumentCount; i++) {
             GameObject newButton = Instantiate(instrumentButton);
             InstrumentButton button = newButton.GetComponent<InstrumentButton>();
-            button.GetComponentInParent<Image>().sprite = textures[PianoTouchScript.version];
+            button.GetComponentInParent<Image>().sprite = textures[CanvasDrumsScene.version];
 
             // Buttons start locked; only enabled instruments lose the lock icon.
             if (PaymentVariables.IsInstrumentEnable(instrumentViewList[i].id)) {

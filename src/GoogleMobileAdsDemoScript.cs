@@ -33,7 +33,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
     {
         timer = 0;
         // Only 1, 2 and 3 map to ad unit ids here; any other value gives an empty id.
-        version = PianoTouchScript.version;
+        version = CanvasDrumsScene.version;
         if(Application.loadedLevelName.Equals("PlaySongsMenu"))
         {
             // Show happens only if the ad already reports loaded; otherwise a message is printed
