@@ -106,11 +106,13 @@ public class FullScreenAdSource : MonoBehaviour, IFullScreenAdSource // ta klasa
 
     public void ShowCommercialBreakInRightTime() // metoda wywolywana z Main Screena
     {
-        // Elapsed time since begin; for example, 125 s ≥ 120 means a break is due.
+        // Elapsed time since begin; for example, 125 s ≥ 120 means a break is due, and the
+        // commercial scene loads.
         end = System.DateTime.Now;
         timerMainScreen = end - begin;
         if (timerMainScreen.TotalSeconds >= INTERSTITIAL_TIME)
         {
+            Application.LoadLevel("Comercial");
         }
     }
 
