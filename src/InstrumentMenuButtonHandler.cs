@@ -51,8 +51,8 @@ public class InstrumentMenuButtonHandler : MonoBehaviour {
         // currentPart stays within 0..numberOfParts; the literal 5 below must match numberOfParts.
         if(currentPart < numberOfParts)
         {
-            initializer.Initialize(currentPart);
             currentPart++;
+            initializer.Initialize(currentPart);
             if(currentPart == 5)
             {
                 GameObject.Find("Right").GetComponent<Button>().interactable = false;
