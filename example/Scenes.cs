@@ -107,7 +107,7 @@ public static class Scenes
     {
         GameObject root = new GameObject(entry.Name);
         Component script = root.AddComponent(entry);
-        foreach (FieldInfo field in entry.GetFields(BindingFlags.Instance | BindingFlags.Public))
+        foreach (FieldInfo field in entry.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
         {
             GameObject part = new GameObject(field.Name);
             part.transform.SetParent(root.transform, false);

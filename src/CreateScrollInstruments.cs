@@ -38,7 +38,7 @@ public class CreateScrollInstruments : MonoBehaviour {
 
     /// <summary>
     /// Shows one page of the dictionary, which is keyed by index. numberOfParts is Count / 5. With
-    /// 25 instruments, part 1 covers keys 6 to 9. Part 5 runs up to Count instead.
+    /// 25 instruments, part 1 covers keys 6 to 10. Part 5 runs up to Count instead.
     /// </summary>
     private void GenerateButtons(int part) {
         int numberOfInstrumentsForPart = 5;
@@ -55,7 +55,7 @@ public class CreateScrollInstruments : MonoBehaviour {
             instrumentsCount = part * numberOfParts + numberOfParts;
         }
         // A zero delay still puts button creation off until the coroutine first resumes.
-        StartCoroutine(DelayedGenerateButtons(0f, 1 + part * numberOfParts, instrumentsCount));
+        StartCoroutine(DelayedGenerateButtons(0f, 1 + part * numberOfParts, instrumentsCount + 1));
     }
 
     IEnumerator DelayedGenerateButtons(float time, int indexBegin, int instrumentCount) {
