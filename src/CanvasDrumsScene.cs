@@ -23,7 +23,7 @@ public class CanvasDrumsScene : MonoBehaviour {
 	Stopwatch timer = new Stopwatch();
 	/// <summary>
 	/// Recorded sound paths, filled in hit order from index i. There is room for 100 hits, and
-	/// MySongWriter writes all 100 slots.
+	/// MySongWriter writes the i slots filled since RecStart.
 	/// </summary>
 	string[] recording = new string[100];
 	long[] recordingTime = new long[100];
@@ -39,7 +39,8 @@ public class CanvasDrumsScene : MonoBehaviour {
 	string[] SongReaderLearn = new string[200];
 	string[] SongReaderLearn2 = new string[200];
 	/// <summary>
-	/// Write index into recording and recordingTime. It is advanced once per recorded hit.
+	/// Write index into recording and recordingTime. RecStart sets it to 0, and it is advanced once
+	/// per recorded hit.
 	/// </summary>
 	public int i;
 	/// <summary>
@@ -1596,6 +1597,7 @@ public class CanvasDrumsScene : MonoBehaviour {
 		GameObject.Find("PauseStop").GetComponent<Image>().enabled = true;
 		GameObject.Find("Play").GetComponent<Image>().enabled = false;
 		isRecording = true;
+		i = 0;
 		licznik.Start ();
 		String index = recordId.ToString();
 		filename = "record" + index;
@@ -1674,13 +1676,13 @@ public class CanvasDrumsScene : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Writes one "soundPath elapsedMs" line for each slot of the recording arrays. The column
+	/// Writes one "soundPath elapsedMs" line for each hit of this recording. The column
 	/// order is the opposite of the song files, which put the time first.
 	/// </summary>
 	public void MySongWriter(){
 		file = new FileInfo(filepath + filename +".txt");
 		StreamWriter sw = file.CreateText();
-		for(int i = 0; i <recording.Length; i++){
+		for(int i = 0; i <this.i; i++){
 			sw.WriteLine("{0} {1}", recording[i], recordingTime[i]);
 		}
 		sw.Close();

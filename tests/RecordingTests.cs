@@ -1,0 +1,102 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class RecordingTests
+{
+    private static long TimeOf(string line, string sound)
+    {
+        Assert.StartsWith("MenuSounds/" + sound + " ", line);
+        return long.Parse(line.Split(' ')[1]);
+    }
+
+    [Fact]
+    public void ARecordingHoldsOneLinePerHitTimedSinceRecStartLessPauses()
+    {
+        using (Game game = Game.OnDrums())
+        {
+            Host.Command("CanvasDrumsScene.RecStart");
+            Thread.Sleep(200);
+            Host.Command("CanvasDrumsScene.Kick");
+            Host.Command("CanvasDrumsScene.PauseStart");
+            Thread.Sleep(300);
+            Host.Command("CanvasDrumsScene.Tom");
+            Host.Command("CanvasDrumsScene.PauseStop");
+            Thread.Sleep(100);
+            Host.Command("CanvasDrumsScene.Snore");
+            Host.Command("CanvasDrumsScene.RecStop");
+            Host.Command("CanvasDrumsScene.RecStart");
+            Host.Command("CanvasDrumsScene.Ride");
+            Host.Command("CanvasDrumsScene.RecStop");
+
+            string[] first = File.ReadAllLines(Path.Combine(game.data, "records", "record0.txt"));
+            Assert.Equal(2, first.Length);
+            Assert.InRange(TimeOf(first[0], "Kick"), 200, 290);
+            Assert.InRange(TimeOf(first[1], "Snore"), 300, 550);
+            string[] second = File.ReadAllLines(Path.Combine(game.data, "records", "record1.txt"));
+            Assert.InRange(TimeOf(second.Single(), "Ride"), 0, 90);
+        }
+    }
+
+    [Fact]
+    public void AReplayPlaysTheRecordingAtItsTimesAndSwapsPlayBackAfterTheLast()
+    {
+        using (Game game = Game.OnDrums())
+        {
+            File.WriteAllLines(Path.Combine(game.data, "records", "record0.txt"), new[] { "MenuSounds/Kick 0" });
+            File.WriteAllLines(Path.Combine(game.data, "records", "record1.txt"), new[] { "MenuSounds/Crash 500", "MenuSounds/Ride 1000" });
+            Host.Command("CanvasDrumsScene.Play");
+            Assert.Equal("Recordings", Application.loadedLevelName);
+            Assert.Equal(1, Game.Find("Slider").GetComponent<Slider>().maxValue);
+
+            Host.Command("CanvasRecordingsScene.PlaySong 1");
+            Host.Command("NumberScript.ChangeNumber 1");
+            Host.Command("CanvasRecordingsScene.PlayButton");
+            Assert.Equal("Song no. 2", Game.TextOf("Number"));
+            Assert.True(Game.ImageOf("Pause").enabled);
+            game.Step(0.6);
+            Assert.Contains("play MenuSounds/Crash at 0.5", game.Output);
+            Assert.False(Game.ImageOf("Play").enabled);
+            game.Step(0.5);
+            Assert.Contains("play MenuSounds/Ride at 1.0", game.Output);
+            Assert.DoesNotContain("MenuSounds/Kick", game.Output);
+            Assert.True(Game.ImageOf("Play").enabled);
+            Assert.False(Game.ImageOf("Pause").enabled);
+
+            Host.Command("CanvasRecordingsScene.StopButton");
+            Assert.Equal("Recordings", Application.loadedLevelName);
+            Host.Command("CanvasRecordingsScene.BackButton");
+            Assert.Equal("drums", Application.loadedLevelName);
+        }
+    }
+
+    [Fact]
+    public void TheRecordingsListHighlightsTheChosenRecording()
+    {
+        using (Game game = Game.OnDrums())
+        {
+            CreateScrollRecordings list = (CreateScrollRecordings)Scenes.Add("ScrollView", typeof(CreateScrollRecordings)).GetComponent<CreateScrollRecordings>();
+            Dictionary<int, RecordingsModel> recordings = new Dictionary<int, RecordingsModel>
+            {
+                { 0, new RecordingsModel { id = 7, name = "record7" } },
+                { 1, new RecordingsModel { id = 9, name = "record9" } },
+            };
+            list.FillButtonList(recordings, list.GetComponent<ScrollRect>());
+            Assert.False(list.IsListEmpty());
+            Color[] Colours() => Object.FindObjectsOfType<RecordingButton>().Select(b => b.GetComponent<Image>().color).ToArray();
+            Assert.Equal(new[] { Color.black, Color.white }, Colours());
+
+            Host.Command("click record9");
+
+            Color.TryParseHexString("103456FF", out Color unchosen);
+            Assert.Equal(9, list.CurrentRecordingId);
+            Assert.Equal(new[] { unchosen, Color.black }, Colours());
+            list.FillButtonList(new Dictionary<int, RecordingsModel>(), null);
+            Assert.True(list.IsListEmpty());
+        }
+    }
+}
