@@ -32,8 +32,9 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
     void Start()
     {
         timer = 0;
-        // Only 1, 2 and 3 map to ad unit ids here; any other value gives an empty id.
-        version = CanvasDrumsScene.version;
+        // The ids here are keyed 1 to 3, one above the game's versions 0 to 2; any other value
+        // gives an empty id.
+        version = CanvasDrumsScene.version + 1;
         if(Application.loadedLevelName.Equals("PlaySongsMenu"))
         {
             // Show happens only if the ad already reports loaded; otherwise a message is printed

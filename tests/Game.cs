@@ -3,6 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -20,6 +23,7 @@ public class Game : IDisposable
     public readonly string data = Directory.CreateTempSubdirectory("drums-").FullName;
     private readonly StringWriter output = new StringWriter();
     private readonly TextWriter console = Console.Out;
+    private static readonly IWebProxy defaultProxy = HttpClient.DefaultProxy;
 
     public Game()
     {
@@ -30,6 +34,7 @@ public class Game : IDisposable
             start.Key.SetValue(null, collection ? Activator.CreateInstance(start.Value.GetType()) : start.Value);
         }
         Console.SetOut(output);
+        if (HttpClient.DefaultProxy == defaultProxy) HttpClient.DefaultProxy = new WebProxy(ClosedPort());
         Host.Start();
     }
 
@@ -71,14 +76,19 @@ public class Game : IDisposable
     }
 
     /// <summary>
-    /// Lets the given game time pass in frames of 20 ms.
+    /// Lets the given game time pass in frames of 20 ms, or of the length given.
     /// </summary>
-    public void Step(double seconds)
+    public void Step(double seconds, float frame = 0.02f)
     {
-        for (double passed = 0; passed < seconds - 1e-9; passed += 0.02)
+        for (double passed = 0; passed < seconds - 1e-6; passed += frame)
         {
-            Player.RunFrame(0.02f);
+            Player.RunFrame(frame);
         }
+    }
+
+    public int Count(string text)
+    {
+        return Output.Split('\n').Count(line => line.Contains(text));
     }
 
     public static T Script<T>() where T : UnityEngine.Object
@@ -101,8 +111,21 @@ public class Game : IDisposable
         return Find(name).GetComponent<Text>().text;
     }
 
+    /// <summary>
+    /// A local address where nothing listens.
+    /// </summary>
+    public static string ClosedPort()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        string address = "http://" + listener.LocalEndpoint;
+        listener.Stop();
+        return address;
+    }
+
     public void Dispose()
     {
+        HttpClient.DefaultProxy = defaultProxy;
         Console.SetOut(console);
         Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", null);
     }
