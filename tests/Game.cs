@@ -98,7 +98,7 @@ public class Game : IDisposable
 
     public static GameObject Find(string name)
     {
-        return Player.Find(name, true);
+        return Player.Find(name, true) ?? GameObject.Find(name);
     }
 
     public static Image ImageOf(string name)
