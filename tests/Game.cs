@@ -128,5 +128,6 @@ public class Game : IDisposable
         HttpClient.DefaultProxy = defaultProxy;
         Console.SetOut(console);
         Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", null);
+        Directory.Delete(data, true);
     }
 }
