@@ -32,11 +32,15 @@ public class ServiceTests
         }
     }
 
+    /// <summary>
+    /// Runs frames while the request may still be under way: up to five seconds, or until the
+    /// check has come out true.
+    /// </summary>
     private static void Settle(Game game)
     {
-        for (int frame = 0; frame < 100; frame++)
+        for (int frame = 0; frame < 250 && !InternetConnectionsUtils.isInternet; frame++)
         {
-            Thread.Sleep(10);
+            Thread.Sleep(20);
             game.Step(0.02);
         }
     }
