@@ -108,7 +108,7 @@ public static class Host
     /// "Type.Method [arg]": what the scene's button, toggle or slider wired to that public method
     /// of that script does.
     /// </summary>
-    public static void Invoke(string command)
+    private static void Invoke(string command)
     {
         string[] words = command.Split(new[] { ' ' }, 2);
         string[] target = words[0].Split('.');
@@ -134,7 +134,7 @@ public static class Host
     /// <summary>
     /// Clicks the button made at run time whose label shows that text.
     /// </summary>
-    public static void Click(string label)
+    private static void Click(string label)
     {
         foreach (MonoBehaviour entry in UnityEngine.Object.FindObjectsOfType<MonoBehaviour>())
         {
@@ -152,7 +152,7 @@ public static class Host
     /// <summary>
     /// The object's state: active, and its Text, Image and Button as they stand.
     /// </summary>
-    public static string Show(string objectName)
+    private static string Show(string objectName)
     {
         GameObject gameObject = Player.Find(objectName, true);
         if (gameObject == null) return objectName + ": none";
@@ -176,7 +176,7 @@ public static class Host
     /// A frame as long as the real time since the last one; a frame that loaded a scene is
     /// followed by another, so the new scene starts before the next command.
     /// </summary>
-    public static void Frame()
+    private static void Frame()
     {
         for (int frames = 0; frames < 10; frames++)
         {
