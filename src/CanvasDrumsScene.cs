@@ -44,8 +44,8 @@ public class CanvasDrumsScene : MonoBehaviour {
 	/// </summary>
 	public int i;
 	/// <summary>
-	/// Learn position. Index 0 is highlighted by LearnStart itself, so LearnUpdate starts from the
-	/// second entry.
+	/// Learn position. Index 0 is highlighted by LearnStart itself, so LearnStart sets it to the
+	/// second entry, where LearnUpdate starts.
 	/// </summary>
 	public int p = 1; // pierwszy element tablicy LEARN odczytywany dopiero
 	/// <summary>
@@ -678,6 +678,7 @@ public class CanvasDrumsScene : MonoBehaviour {
 		activeMenu = false;
 		
 		learnStart = true;
+		p = 1;
 		
 		filepath = Application.persistentDataPath + "/songs/";
 		// Example: button 4 on the Medium tab gives song 24, read from "Bit noo 24.txt".

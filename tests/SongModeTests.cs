@@ -55,6 +55,12 @@ public class SongModeTests
             }
             Assert.False(kit.learnStart);
             Assert.True(MenuEnabled());
+
+            Host.Command("CanvasDrumsScene.LearnStart 0");
+            Assert.True(Highlighted(first));
+            Host.Command("CanvasDrumsScene." + first);
+            Assert.True(kit.learnStart);
+            Assert.Equal(2, kit.p);
         }
     }
 
