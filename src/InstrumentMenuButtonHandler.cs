@@ -9,7 +9,7 @@ public class InstrumentMenuButtonHandler : MonoBehaviour {
     
     int numberOfParts = 5;
     /// <summary>
-    /// Static, so the page index persists across loads of this scene.
+    /// Start sets it back to 0 on each load of this scene: InstrumentInitializer shows page 0.
     /// </summary>
     static int currentPart = 0;
 
@@ -19,6 +19,7 @@ public class InstrumentMenuButtonHandler : MonoBehaviour {
         clickSoundSource.clip = Resources.Load("MenuSounds/Button1") as AudioClip;
 
         initializer = GameObject.Find("InstrumentController").GetComponent<InstrumentInitializer>();
+        currentPart = 0;
 
         GameObject.Find("Left").GetComponent<Button>().interactable = false;
     }

@@ -52,6 +52,13 @@ public class InstrumentMenuTests
             }
             Assert.Equal(pages[0], Page(game));
             Assert.False(Interactable("Left"));
+
+            Host.Command("InstrumentMenuButtonHandler.HandleRightButton");
+            Host.Command("InstrumentMenuButtonHandler.HandleRightButton");
+            game.Load("Instruments");
+            Assert.Equal(pages[0], Page(game));
+            Host.Command("InstrumentMenuButtonHandler.HandleRightButton");
+            Assert.Equal(pages[1], Page(game));
         }
     }
 
