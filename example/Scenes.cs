@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -25,6 +28,7 @@ public static class Scenes
                 break;
             case "Recordings":
                 Add("Canvas", typeof(CanvasRecordingsScene), typeof(NumberScript));
+                FillRecordings(Add("ScrollView", typeof(CreateScrollRecordings)));
                 break;
             case "Comercial":
                 Add("Canvas", typeof(ComercialSceneUtils));
@@ -46,6 +50,22 @@ public static class Scenes
                 Add("Canvas", typeof(GoogleMobileAdsDemoScript));
                 break;
         }
+    }
+
+    /// <summary>
+    /// The recordings list's caller, which this code does not hold: one entry per
+    /// records/recordK.txt, id K and name recordK, keyed 0..n-1 in K's order.
+    /// </summary>
+    private static void FillRecordings(GameObject scrollView)
+    {
+        Dictionary<int, RecordingsModel> recordings = new Dictionary<int, RecordingsModel>();
+        IEnumerable<int> ids = Directory.GetFiles(Path.Combine(Application.persistentDataPath, "records"), "record*.txt")
+            .Select(file => int.Parse(Path.GetFileNameWithoutExtension(file).Substring("record".Length)));
+        foreach (int id in ids.OrderBy(id => id))
+        {
+            recordings.Add(recordings.Count, new RecordingsModel { id = id, name = "record" + id });
+        }
+        scrollView.GetComponent<CreateScrollRecordings>().FillButtonList(recordings, scrollView.GetComponent<ScrollRect>());
     }
 
     /// <summary>

@@ -79,24 +79,23 @@ public class RecordingTests
     {
         using (Game game = Game.OnDrums())
         {
-            CreateScrollRecordings list = (CreateScrollRecordings)Scenes.Add("ScrollView", typeof(CreateScrollRecordings)).GetComponent<CreateScrollRecordings>();
-            Dictionary<int, RecordingsModel> recordings = new Dictionary<int, RecordingsModel>
-            {
-                { 0, new RecordingsModel { id = 7, name = "record7" } },
-                { 1, new RecordingsModel { id = 9, name = "record9" } },
-            };
-            list.FillButtonList(recordings, list.GetComponent<ScrollRect>());
+            string records = Path.Combine(game.data, "records");
+            File.WriteAllLines(Path.Combine(records, "record0.txt"), new[] { "MenuSounds/Kick 0" });
+            File.WriteAllLines(Path.Combine(records, "record1.txt"), new[] { "MenuSounds/Crash 500" });
+            Host.Command("CanvasDrumsScene.Play");
+            CreateScrollRecordings list = Game.Script<CreateScrollRecordings>();
             Assert.False(list.IsListEmpty());
             Color[] Colours() => Object.FindObjectsOfType<RecordingButton>().Select(b => b.GetComponent<Image>().color).ToArray();
             Assert.Equal(new[] { Color.black, Color.white }, Colours());
 
-            Host.Command("click record9");
+            Host.Command("click record1");
 
             Color.TryParseHexString("103456FF", out Color unchosen);
-            Assert.Equal(9, list.CurrentRecordingId);
+            Assert.Equal(1, list.CurrentRecordingId);
             Assert.Equal(new[] { unchosen, Color.black }, Colours());
-            list.FillButtonList(new Dictionary<int, RecordingsModel>(), null);
-            Assert.True(list.IsListEmpty());
+            foreach (string file in Directory.GetFiles(records)) File.Delete(file);
+            Host.Command("CanvasRecordingsScene.StopButton");
+            Assert.True(Game.Script<CreateScrollRecordings>().IsListEmpty());
         }
     }
 }
