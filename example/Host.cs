@@ -31,16 +31,24 @@ public static class Host
             commands.CompleteAdding();
         }) { IsBackground = true }.Start();
 
-        while (!Player.quitRequested && !commands.IsCompleted)
+        try
         {
-            if (commands.TryTake(out string command, 20))
+            while (!Player.quitRequested && !commands.IsCompleted)
             {
-                if (!Command(command)) break;
+                if (commands.TryTake(out string command, 20))
+                {
+                    if (!Command(command)) break;
+                }
+                else
+                {
+                    Frame();
+                }
             }
-            else
-            {
-                Frame();
-            }
+        }
+        finally
+        {
+            // Unity writes PlayerPrefs to disk when the application quits.
+            PlayerPrefs.Save();
         }
         return 0;
     }
@@ -67,38 +75,45 @@ public static class Host
     {
         string[] words = line.Trim().Split(new[] { ' ' }, 2);
         string argument = words.Length > 1 ? words[1].Trim() : "";
-        switch (words[0])
+        try
         {
-            case "":
-                break;
-            case "quit":
-                return false;
-            case "wait":
-                Stopwatch waited = Stopwatch.StartNew();
-                while (waited.Elapsed.TotalSeconds < double.Parse(argument, CultureInfo.InvariantCulture) && !Player.quitRequested)
-                {
-                    Thread.Sleep(20);
+            switch (words[0])
+            {
+                case "":
+                    break;
+                case "quit":
+                    return false;
+                case "wait":
+                    Stopwatch waited = Stopwatch.StartNew();
+                    while (waited.Elapsed.TotalSeconds < double.Parse(argument, CultureInfo.InvariantCulture) && !Player.quitRequested)
+                    {
+                        Thread.Sleep(20);
+                        Frame();
+                    }
+                    break;
+                case "key":
+                    KeyCode key = (KeyCode)Enum.Parse(typeof(KeyCode), argument);
+                    Player.heldKeys.Add(key);
                     Frame();
-                }
-                break;
-            case "key":
-                KeyCode key = (KeyCode)Enum.Parse(typeof(KeyCode), argument);
-                Player.heldKeys.Add(key);
-                Frame();
-                Player.heldKeys.Remove(key);
-                break;
-            case "show":
-                Console.WriteLine(Show(argument));
-                break;
-            case "load":
-                Application.LoadLevel(argument);
-                break;
-            case "click":
-                Click(argument);
-                break;
-            default:
-                Invoke(line.Trim());
-                break;
+                    Player.heldKeys.Remove(key);
+                    break;
+                case "show":
+                    Console.WriteLine(Show(argument));
+                    break;
+                case "load":
+                    Application.LoadLevel(argument);
+                    break;
+                case "click":
+                    Click(argument);
+                    break;
+                default:
+                    Invoke(line.Trim());
+                    break;
+            }
+        }
+        catch (Exception e) when (e is FormatException || e is ArgumentException || e is OverflowException || e is InvalidCastException)
+        {
+            Console.WriteLine("cannot read \"" + line.Trim() + "\": " + e.Message);
         }
         Frame();
         return !Player.quitRequested;
@@ -117,6 +132,11 @@ public static class Host
         if (method == null)
         {
             Console.WriteLine("no " + words[0] + " in scene " + Application.loadedLevelName);
+            return;
+        }
+        if (method.GetParameters().Length != words.Length - 1)
+        {
+            Console.WriteLine(words[0] + " takes " + method.GetParameters().Length + " argument(s)");
             return;
         }
         object[] arguments = method.GetParameters()
@@ -150,16 +170,22 @@ public static class Host
     }
 
     /// <summary>
-    /// The object's state: active, and its Text, Image and Button as they stand.
+    /// The object's state: active, and its Text, Image and Button as they stand; under it, each
+    /// child's state, indented, down the tree.
     /// </summary>
     private static string Show(string objectName)
     {
         GameObject gameObject = Player.Find(objectName, true);
         if (gameObject == null) return objectName + ": none";
-        string state = objectName + ": active " + gameObject.activeInHierarchy;
+        return Show(gameObject, objectName, "");
+    }
+
+    private static string Show(GameObject gameObject, string objectName, string indent)
+    {
+        string state = indent + objectName + ": active " + gameObject.activeInHierarchy;
         foreach (Text text in gameObject.GetComponents<Text>())
         {
-            state += "; text \"" + text.text + "\" colour " + text.color + " font size " + text.fontSize;
+            state += "; text \"" + text.text + "\" enabled " + text.enabled + " colour " + text.color + " font size " + text.fontSize;
         }
         foreach (Image image in gameObject.GetComponents<Image>())
         {
@@ -169,22 +195,29 @@ public static class Host
         {
             state += "; button interactable " + button.interactable;
         }
+        for (int child = 0; child < gameObject.transform.childCount; child++)
+        {
+            GameObject part = gameObject.transform.GetChild(child).gameObject;
+            state += Environment.NewLine + Show(part, part.name, indent + "  ");
+        }
         return state;
     }
 
     /// <summary>
     /// A frame as long as the real time since the last one; a frame that loaded a scene is
-    /// followed by another, so the new scene starts before the next command.
+    /// followed by two more, so the new scene starts, and what its Start set off for the next
+    /// frame is done, before the next command.
     /// </summary>
     private static void Frame()
     {
-        for (int frames = 0; frames < 10; frames++)
+        int left = 1;
+        for (int frames = 0; frames < 10 && left > 0; frames++)
         {
             sceneLoaded = false;
             TimeSpan now = clock.Elapsed;
             Player.RunFrame((float)(now - lastFrame).TotalSeconds);
             lastFrame = now;
-            if (!sceneLoaded) break;
+            left = sceneLoaded ? 2 : left - 1;
         }
     }
 }

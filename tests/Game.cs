@@ -25,7 +25,10 @@ public class Game : IDisposable
     private readonly TextWriter console = Console.Out;
     private static readonly IWebProxy defaultProxy = HttpClient.DefaultProxy;
 
-    public Game()
+    /// <summary>
+    /// Starts the host, unless the test runs Host.Main, which starts it itself.
+    /// </summary>
+    public Game(bool startHost = true)
     {
         Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", data);
         foreach (KeyValuePair<FieldInfo, object> start in StartValues())
@@ -35,7 +38,7 @@ public class Game : IDisposable
         }
         Console.SetOut(output);
         if (HttpClient.DefaultProxy == defaultProxy) HttpClient.DefaultProxy = new WebProxy(ClosedPort());
-        Host.Start();
+        if (startHost) Host.Start();
     }
 
     private static Dictionary<FieldInfo, object> startValues;

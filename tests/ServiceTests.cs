@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
@@ -29,6 +30,14 @@ public class ServiceTests
                 string[] expected = day == DayOfWeek.Friday ? texts.notifTextsFriday : day == DayOfWeek.Saturday ? texts.notifTextsSaturday : texts.notifTextsRegular;
                 Assert.Contains(reminder.Groups[4].Value.TrimEnd('\r'), expected);
             }
+        }
+
+        // A first run that ends before the drum scene saves keeps the flag for the next start.
+        using (Game game = new Game(false))
+        {
+            Console.SetIn(new StringReader("quit\n"));
+            Host.Main();
+            Assert.Contains("\"RegularNotificationsSet\"", File.ReadAllText(Path.Combine(game.data, "PlayerPrefs.json")));
         }
     }
 

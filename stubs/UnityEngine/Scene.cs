@@ -248,6 +248,13 @@ namespace UnityEngine
 
         public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
 
+        public int childCount { get { return children.Count; } }
+
+        public Transform GetChild(int index)
+        {
+            return children[index];
+        }
+
         public void SetParent(Transform parent, bool worldPositionStays)
         {
             parentTransform?.children.Remove(this);
