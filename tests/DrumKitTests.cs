@@ -143,7 +143,7 @@ public class DrumKitTests
     [Fact]
     public void EscapeQuitsTheGame()
     {
-        using (Game game = new Game())
+        using (Game game = new Game(false))
         {
             Console.SetIn(new StringReader("load drums\nCanvasDrumsScene.Kick\nshow Cash\nkey Escape\nCanvasDrumsScene.Snore\n"));
 
