@@ -54,6 +54,11 @@ public class DrumKitTests
             Assert.Equal(40, Directory.GetFiles(songs, "Bit noo *.txt").Length);
             Assert.Equal(Songs.BitNo_0, File.ReadAllLines(Path.Combine(songs, "Bit noo 9.txt")));
             Assert.Equal(Songs.BitNo_39, File.ReadAllLines(Path.Combine(songs, "Bit noo 30.txt")));
+            foreach (string song in Directory.GetFiles(songs))
+            {
+                long[] times = File.ReadAllLines(song).Select(line => long.Parse(line.Split(' ')[0])).ToArray();
+                Assert.True(times.Zip(times.Skip(1), (time, next) => time <= next).All(inOrder => inOrder), song);
+            }
 
             game.Load("drums");
             game.Load("drums");
