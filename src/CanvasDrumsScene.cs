@@ -977,6 +977,11 @@ public class CanvasDrumsScene : MonoBehaviour {
 			score = score/(length-1)*100;
 			GameObject.Find (SongReaderPlay [s]).GetComponentInChildren<Image> ().color = Color.white;
 			GameObject.Find (SongReaderPlay [s]).GetComponent<Image> ().rectTransform.sizeDelta -= new Vector2 (15, 15);
+			// The other members of a chord that ends the song are cleared too.
+			for (int c = 1; c < howManyCommon; c++) {
+				GameObject.Find (SongReaderPlay [s - c]).GetComponentInChildren<Image> ().color = Color.white;
+				GameObject.Find (SongReaderPlay [s - c]).GetComponent<Image> ().rectTransform.sizeDelta -= new Vector2 (15, 15);
+			}
 			result.SetActive (true);
 			activeResult = true;
 			double scoreRound = Math.Ceiling(score);
@@ -994,9 +999,9 @@ public class CanvasDrumsScene : MonoBehaviour {
 			GameObject.Find ("Debug").GetComponent<Text> ().color = Color.white;
 			GameObject.Find ("Menu").GetComponent<Button> ().enabled = true;
 			GameObject.Find ("RecStart").GetComponent<Image> ().enabled = true;
-			GameObject.Find ("RecStop").GetComponent<Image> ().enabled = true;
-			GameObject.Find ("PauseStart").GetComponent<Image> ().enabled = true;
-			GameObject.Find ("PauseStop").GetComponent<Image> ().enabled = true;
+			GameObject.Find ("RecStop").GetComponent<Image> ().enabled = false;
+			GameObject.Find ("PauseStart").GetComponent<Image> ().enabled = false;
+			GameObject.Find ("PauseStop").GetComponent<Image> ().enabled = false;
 			GameObject.Find ("Play").GetComponent<Image> ().enabled = true;
 			GameObject.Find ("Menu").GetComponent<Image> ().color = Color.white;
 			howManyCommon = 1;

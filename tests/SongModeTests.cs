@@ -90,6 +90,7 @@ public class SongModeTests
             Assert.Equal(kit.gained.ToString(), Game.TextOf("GainedHow"));
             Assert.Equal(200 + kit.gained, PlayerPrefs.GetInt("Player Cash"));
             Assert.True(MenuEnabled());
+            Assert.Equal(new[] { true, false, false, false }, new[] { "RecStart", "RecStop", "PauseStart", "PauseStop" }.Select(button => Game.ImageOf(button).enabled));
         }
     }
 
@@ -150,7 +151,7 @@ public class SongModeTests
     {
         using (Game game = Game.OnDrums())
         {
-            WriteSong(game, 4, "0 Kick", "500 Snore", "500 Ride", "500 Crash", "1000 Kick", "1500 Close", "1500 Open", "2000 Kick", "2500 Snore", "3000 Kick", "3500 Snore", "4000 Kick");
+            WriteSong(game, 4, "0 Kick", "500 Snore", "500 Ride", "500 Crash", "1000 Kick", "1500 Close", "1500 Open", "2000 Kick", "2500 Snore", "3000 Kick", "3500 Snore", "4000 Kick", "4000 Snore");
             CanvasDrumsScene kit = Game.Script<CanvasDrumsScene>();
 
             Host.Command("CanvasDrumsScene.LearnStart 4");
@@ -164,6 +165,7 @@ public class SongModeTests
             Assert.Equal(new[] { "Kick" }, HighlightedDrums());
             Host.Command("CanvasDrumsScene.Kick");
             Host.Command("CanvasDrumsScene.Snore");
+            Host.Command("CanvasDrumsScene.Kick");
             Assert.False(kit.learnStart);
             Assert.Empty(HighlightedDrums());
 
