@@ -1686,7 +1686,7 @@ public class CanvasDrumsScene : MonoBehaviour {
 	/// order is the opposite of the song files, which put the time first.
 	/// </summary>
 	public void MySongWriter(){
-		file = new FileInfo(filepath + filename +".txt");
+		file = new FileInfo(Application.persistentDataPath + "/records/" + filename +".txt");
 		StreamWriter sw = file.CreateText();
 		for(int i = 0; i <this.i; i++){
 			sw.WriteLine("{0} {1}", recording[i], recordingTime[i]);

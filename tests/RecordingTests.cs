@@ -19,6 +19,7 @@ public class RecordingTests
     {
         using (Game game = Game.OnDrums())
         {
+            Host.Command("CanvasDrumsScene.LearnStart 0");
             Host.Command("CanvasDrumsScene.RecStart");
             Thread.Sleep(200);
             Host.Command("CanvasDrumsScene.Kick");
