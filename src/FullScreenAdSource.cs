@@ -27,8 +27,8 @@ public class FullScreenAdSource : MonoBehaviour, IFullScreenAdSource // ta klasa
     private static FullScreenAdSource INSTANCE;
 
     /// <summary>
-    /// Static; blocks new requests until a show succeeds. Only ShowInterstitial clears it, so a
-    /// load failure leaves it set.
+    /// Static; blocks new requests until a show succeeds or the load fails. ShowInterstitial and
+    /// HandleInterstitialFailedToLoad clear it.
     /// </summary>
     private static bool wasRequest = false;
 
@@ -52,8 +52,8 @@ public class FullScreenAdSource : MonoBehaviour, IFullScreenAdSource // ta klasa
     {
         if (!wasRequest)
         {
-            RequestInterstitial(true);
             wasRequest = true;
+            RequestInterstitial(true);
         }
     }
 
@@ -134,6 +134,7 @@ public class FullScreenAdSource : MonoBehaviour, IFullScreenAdSource // ta klasa
 
     public void HandleInterstitialFailedToLoad(object sender, AdFailedToLoadEventArgs args)
     {
+        wasRequest = false;
         MonoBehaviour.print(
             "HandleInterstitialFailedToLoad event received with message: " + args.Message);
     }

@@ -67,8 +67,9 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
         // -1 means no song is selected; the ad fires only between songs in PianoScene.
         if (SongVariables.currentSongId == -1 && timer >= INTERSTITIAL_TIME && Application.loadedLevelName.Equals("PianoScene"))
         {
-            RequestInterstitial();
+            // Shows the interstitial requested earlier, then requests the next one.
             ShowInterstitial();
+            RequestInterstitial();
             // Reset even when the ad was not loaded, so the next attempt waits another full 200 s.
             timer = 0;
         }
