@@ -37,25 +37,25 @@ public class CreateScrollInstruments : MonoBehaviour {
     }
 
     /// <summary>
-    /// Shows one page of the dictionary, which is keyed by index. numberOfParts is Count / 5. With
-    /// 25 instruments, part 1 covers keys 6 to 10. Part 5 runs up to Count instead.
+    /// Shows one page of the dictionary, which is keyed by index. numberOfInstrumentsForPart is
+    /// Count / 5. With 25 instruments, part 1 covers keys 6 to 10. Part 5 runs up to Count instead.
     /// </summary>
     private void GenerateButtons(int part) {
-        int numberOfInstrumentsForPart = 5;
-        int numberOfParts = instrumentViewList.Count / numberOfInstrumentsForPart; 
+        int numberOfParts = 5;
+        int numberOfInstrumentsForPart = instrumentViewList.Count / numberOfParts; 
         GameObject[] tempObjects = GameObject.FindGameObjectsWithTag("instrument-button");
         for (int i = 0; i < tempObjects.Length; i++) {
             Destroy(tempObjects[i].gameObject);
         }
         
         int instrumentsCount;
-        if (part == 5) {
+        if (part == numberOfParts) {
             instrumentsCount = instrumentViewList.Count;
         } else {
-            instrumentsCount = part * numberOfParts + numberOfParts;
+            instrumentsCount = part * numberOfInstrumentsForPart + numberOfInstrumentsForPart;
         }
         // A zero delay still puts button creation off until the coroutine first resumes.
-        StartCoroutine(DelayedGenerateButtons(0f, 1 + part * numberOfParts, instrumentsCount + 1));
+        StartCoroutine(DelayedGenerateButtons(0f, 1 + part * numberOfInstrumentsForPart, instrumentsCount + 1));
     }
 
     IEnumerator DelayedGenerateButtons(float time, int indexBegin, int instrumentCount) {

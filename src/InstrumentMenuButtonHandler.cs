@@ -49,12 +49,12 @@ public class InstrumentMenuButtonHandler : MonoBehaviour {
     public void HandleRightButton()
     {
         GameObject.Find("Left").GetComponent<Button>().interactable = true;
-        // currentPart stays within 0..numberOfParts; the literal 5 below must match numberOfParts.
+        // currentPart stays within 0..numberOfParts.
         if(currentPart < numberOfParts)
         {
             currentPart++;
             initializer.Initialize(currentPart);
-            if(currentPart == 5)
+            if(currentPart == numberOfParts)
             {
                 GameObject.Find("Right").GetComponent<Button>().interactable = false;
             }
