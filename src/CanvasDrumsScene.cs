@@ -479,8 +479,8 @@ public class CanvasDrumsScene : MonoBehaviour {
 		// hides the overlay, so the song underneath can be used.
 		for(int i = 0; i < 28; i++) {
 			String name = "Lock"+i;
-			int glueStick = PlayerPrefs.GetInt(name);
-			if(glueStick == 0) {
+			int lockState = PlayerPrefs.GetInt(name);
+			if(lockState == 0) {
 				GameObject.Find(name).SetActive(false);
 			}
 		}

@@ -11,7 +11,7 @@ using UnityEngine.UI;
 /// </summary>
 public class CanvasRecordingsScene : MonoBehaviour {
     AudioSource first;
-    AudioSource secound;
+    AudioSource second;
     int song;
     public Sprite[] play;
     public Sprite[] handle;
@@ -44,7 +44,7 @@ public class CanvasRecordingsScene : MonoBehaviour {
         GameObject.Find("Play").GetComponentInChildren<Image>().sprite = play[CanvasDrumsScene.version];
         GameObject.Find("Handle").GetComponentInChildren<Image>().sprite = handle[CanvasDrumsScene.version];
         first = this.gameObject.AddComponent<AudioSource>();
-        secound = this.gameObject.AddComponent<AudioSource>();
+        second = this.gameObject.AddComponent<AudioSource>();
     }
 
     /// <summary>
@@ -71,7 +71,6 @@ public class CanvasRecordingsScene : MonoBehaviour {
     public void MySongReader(int k) {
         GameObject.Find("Play").GetComponent<Image>().enabled = false;
         GameObject.Find("Pause").GetComponent<Image>().enabled = true;
-        string song = k.ToString();
         filepath = Application.persistentDataPath + "/records/";
         string fileName = "record" + k;
         file = new FileInfo(filepath + fileName + ".txt");

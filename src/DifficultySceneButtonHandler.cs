@@ -48,7 +48,7 @@ public class DifficultySceneButtonHandler : MonoBehaviour
         // Code after LoadLevel still runs in this call, so the click sound and marks are applied
         // either way.
         clickSoundSource.Play();
-        ChengeModeButtonMarks(modeId);
+        ChangeModeButtonMarks(modeId);
     }
 
     public void handleDifficulty(int difficultyLevel)
@@ -73,7 +73,7 @@ public class DifficultySceneButtonHandler : MonoBehaviour
         Application.LoadLevel("PlaySongsMenu");
     }
 
-    private void ChengeModeButtonMarks(int modeId)
+    private void ChangeModeButtonMarks(int modeId)
     {
         FontStyle boldText = FontStyle.Bold;
         int biggerFontSize = 40;

@@ -10,8 +10,8 @@ public class NumberScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        int difficultyId = (int)number;
-        string str = "Song no. " + difficultyId.ToString();
+        int songNumber = (int)number;
+        string str = "Song no. " + songNumber.ToString();
         GameObject.Find("Number").GetComponent<Text>().text = str;
 	
 	}
