@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -8,6 +9,15 @@ using Xunit;
 
 public class RecordingTests
 {
+    /// <summary>
+    /// The game time at which the output shows the sound first played.
+    /// </summary>
+    private static double PlayedAt(Game game, string sound)
+    {
+        string line = game.Output.Split('\n').First(l => l.StartsWith("play MenuSounds/" + sound + " at "));
+        return double.Parse(line.Split(' ')[3], CultureInfo.InvariantCulture);
+    }
+
     private static long TimeOf(string line, string sound)
     {
         Assert.StartsWith("MenuSounds/" + sound + " ", line);
@@ -59,11 +69,16 @@ public class RecordingTests
             Host.Command("CanvasRecordingsScene.PlayButton");
             Assert.Equal("Song no. 2", Game.TextOf("Number"));
             Assert.True(Game.ImageOf("Pause").enabled);
-            game.Step(0.6);
-            Assert.Contains("play MenuSounds/Crash at 0.5", game.Output);
+            // The frames after a command last as long as it took in real time, so the times are
+            // checked against each other.
+            game.Step(0.3);
+            Assert.DoesNotContain("MenuSounds/Crash", game.Output);
+            game.Step(0.3);
+            Assert.Contains("play MenuSounds/Crash", game.Output);
+            Assert.DoesNotContain("MenuSounds/Ride", game.Output);
             Assert.False(Game.ImageOf("Play").enabled);
             game.Step(0.5);
-            Assert.Contains("play MenuSounds/Ride at 1.0", game.Output);
+            Assert.InRange(PlayedAt(game, "Ride") - PlayedAt(game, "Crash"), 0.49, 0.51);
             Assert.DoesNotContain("MenuSounds/Kick", game.Output);
             Assert.True(Game.ImageOf("Play").enabled);
             Assert.False(Game.ImageOf("Pause").enabled);
