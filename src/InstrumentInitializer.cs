@@ -8,7 +8,7 @@ using UnityEngine.UI;
 public class InstrumentInitializer : MonoBehaviour {
 
     List<InstrumentsModel> instruments;
-    CreateScrollInstruments creator1;
+    CreateScrollInstruments creator;
 
     void Start()
     {
@@ -22,10 +22,10 @@ public class InstrumentInitializer : MonoBehaviour {
     /// </summary>
     public void Initialize(int part = 0)
     {
-        creator1 = GameObject.Find("ScrollView").GetComponent<CreateScrollInstruments>();
-        ScrollRect scrollRect1 = GameObject.Find("ScrollView").GetComponent<ScrollRect>();
-        creator1.FillButtonList(getAllInstrumentModels(),scrollRect1,part);
-        scrollRect1.horizontalNormalizedPosition = 0;
+        creator = GameObject.Find("ScrollView").GetComponent<CreateScrollInstruments>();
+        ScrollRect scrollRect = GameObject.Find("ScrollView").GetComponent<ScrollRect>();
+        creator.FillButtonList(getAllInstrumentModels(),scrollRect,part);
+        scrollRect.horizontalNormalizedPosition = 0;
     }
 
     public Dictionary<int,InstrumentsModel> getAllInstrumentModels()
